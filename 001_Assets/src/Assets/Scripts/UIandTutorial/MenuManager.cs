@@ -1,0 +1,63 @@
+using UnityEngine.UI;
+using System.Collections.Generic;
+using UnityEngine.SceneManagement;
+using System.Linq;
+using UnityEngine;
+
+public class MenuManager : MonoBehaviour
+{
+    public GameObject targetUIFriend;
+    public GameObject targetUIEnemy;
+    private BattleManager _battleManager;
+    
+    void Start()
+    {
+        _battleManager = GetComponent<BattleManager>();
+    }
+    
+    public GameObject[] GetButtonsReference()
+    {
+        List<GameObject> playerUI = targetUIFriend.GetComponentsInChildren<Button>().Select(button => button.gameObject).ToList();
+        List<GameObject> enemyUI = targetUIEnemy.GetComponentsInChildren<Button>().Select(button => button.gameObject).ToList();
+        
+        return playerUI.Concat(enemyUI).ToArray();
+    }
+    
+    public void SelectAttackTarget(BattleUnit unit)
+    {
+        foreach (var (button, index) in GetButtonsReference().Select((button, index) => (button, index)))
+        {
+            button.GetComponent<Button>().onClick.RemoveAllListeners();
+            button.GetComponent<Button>().onClick.AddListener(() =>
+            {
+                BattleUnit dm = index <= 3 ? _battleManager.DadsParty.GetParty()[index] : _battleManager.EnemiesParty.GetParty()[index-4];
+                button.GetComponent<Button>().OnDeselect(null);
+                _battleManager.ActionSelected(unit.Attacks[0], dm);
+                button.GetComponent<Button>().onClick.RemoveAllListeners();
+            });
+        }
+    }
+
+    public void ShowItemList(BattleUnit unit)
+    {
+        Debug.Log("Item used!");
+    }
+    
+    public void SelectSpecialAttackTarget(BattleUnit unit)
+    {
+        foreach (var (button, index) in GetButtonsReference().Select((button, index) => (button, index)))
+        {
+            button.GetComponent<Button>().onClick.RemoveAllListeners();
+            button.GetComponent<Button>().onClick.AddListener((() =>
+            {
+                BattleUnit dm = index <= 3 ? _battleManager.DadsParty.GetParty()[index] : _battleManager.EnemiesParty.GetParty()[index-4];
+                _battleManager.ActionSelected(unit.SpecialAttacks[0], dm);
+            }));
+        }
+    }
+
+    public void SelectSelfAsDefendTarget(BattleUnit unit)
+    {
+        _battleManager.ActionSelected(unit.Defend, unit);
+    }
+}

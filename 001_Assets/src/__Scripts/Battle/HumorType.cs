@@ -1,0 +1,15 @@
+public enum HumorType
+{
+    cringe,
+    blackHumor,
+    pun,
+    doGooder
+}
+
+public enum ActionType
+{
+    Attack,
+    Defend,
+    SpecialMove,
+    UseItem
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class GameManager : MonoBehaviour
+{
+    public static GameManager i;
+
+    public void GameOver()
+    {
+
+    }
+
+    public void BattleWon()
+    {
+
+    }
+}

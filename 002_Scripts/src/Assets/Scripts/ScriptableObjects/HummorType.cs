@@ -1,0 +1,10 @@
+using UnityEngine;
+
+
+public enum HumorType
+{
+    cringe,
+    blackHumor,
+    pun,
+    doGooder
+}
