@@ -56,6 +56,10 @@ public class BattleUnit : ScriptableObject
         set
         {
             this._currentHp = value;
+            if (_currentHp <= 0)
+            {
+                IsUnitDead = true;
+            }
         }
     }
     
@@ -68,6 +72,10 @@ public class BattleUnit : ScriptableObject
         set
         {
             this._currentMp = value;
+            if (_currentMp < 0)
+            {
+                _currentMp = 0;
+            }
         }
     }
 
@@ -76,6 +84,9 @@ public class BattleUnit : ScriptableObject
         if(UnityEngine.Random.Range(0, 101) < chanceOfSpecialAttack && SpecialAttacks[0].MpCost < CurrentMp)
             return SpecialAttacks[0];
         else
-            return Attacks[0];
+        {
+            int randomIndex = UnityEngine.Random.Range(0, Attacks.Length);
+            return Attacks[randomIndex];
+        }
     }
 }

@@ -3,11 +3,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 
-public class MenuManager : MonoBehaviour
+public partial class MenuManager : MonoBehaviour
 {
-    public GameObject targetUIFriend;
-    public GameObject targetUIEnemy;
-
     //Selects a target from the party, should be called by a button
     public void SelectTarget(BattleUnit unit)
     {

@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 using System.Linq;
 using UnityEngine;
 
-public class MenuManager : MonoBehaviour
+public partial class MenuManager : MonoBehaviour
 {
     public GameObject targetUIFriend;
     public GameObject targetUIEnemy;
