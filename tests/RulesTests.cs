@@ -1,12 +1,35 @@
-using System.Reflection;
+using System.Linq;
 using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using Xunit;
+using Object = UnityEngine.Object;
 
 // The stand-in keeps the loaded scene in statics
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 public class RulesTests
 {
+    // The example's battle scene, as the Play button loads it
+    public static BattleManager LoadBattle()
+    {
+        BattleScenes.Register();
+        SceneManager.LoadScene("TestUI");
+        return Object.FindObjectOfType<BattleManager>();
+    }
+
+    [Fact]
+    public void PlayLoadsTheBattleWithEveryUnitFresh()
+    {
+        BattleScenes.Register();
+        SceneManager.LoadScene("Title");
+        Object.FindObjectOfType<ToGameplay>().GetComponent<Button>().onClick.Invoke();
+        BattleManager battle = Object.FindObjectOfType<BattleManager>();
+        Assert.Null(Object.FindObjectOfType<ToGameplay>());
+        Assert.All(battle.DadsParty.GetParty().Concat(battle.EnemiesParty.GetParty()),
+            unit => Assert.Equal((unit.MaxHp, unit.MaxMp, false), (unit.CurrentHp, unit.CurrentMp, unit.IsUnitDead)));
+    }
+
     [Fact]
     public void HpAtOrBelowZeroKillsAndMpStopsAtZero()
     {
@@ -23,17 +46,18 @@ public class RulesTests
     [Fact]
     public void SetPartyRestoresUnitsAndBattleIsOverOnlyWhenAllAreDead()
     {
-        BattleUnit first = ScriptableObject.CreateInstance<BattleUnit>();
-        BattleUnit second = ScriptableObject.CreateInstance<BattleUnit>();
-        Party party = new GameObject("Party").AddComponent<Party>();
-        typeof(Party).GetField("_unitParty", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(party, new[] { first, second });
-        first.CurrentHp = -3;
+        Party party = LoadBattle().EnemiesParty;
+        BattleUnit[] units = party.GetParty();
+        units[0].CurrentHp = -3;
+        units[0].CurrentMp = 0;
         party.SetParty();
-        Assert.Equal((30, 18, false), (first.CurrentHp, first.CurrentMp, first.IsUnitDead));
+        Assert.Equal((30, 18, false), (units[0].CurrentHp, units[0].CurrentMp, units[0].IsUnitDead));
+        foreach (BattleUnit unit in units.Skip(1))
+        {
+            unit.CurrentHp = 0;
+        }
         Assert.False(party.CheckBattleOver());
-        first.CurrentHp = 0;
-        Assert.False(party.CheckBattleOver());
-        second.CurrentHp = -1;
+        units[0].CurrentHp = -1;
         Assert.True(party.CheckBattleOver());
     }
 }

@@ -5,6 +5,12 @@ public class BattleManager : MonoBehaviour
     public Party DadsParty;
     public Party EnemiesParty;
 
+    void Start()
+    {
+        DadsParty.SetParty();
+        EnemiesParty.SetParty();
+    }
+
     public void ActionSelected(Move selectedMove, BattleUnit target)
     {
         ActionManager actionManager = FindObjectOfType<ActionManager>();
