@@ -35,6 +35,7 @@ public static class BattleScenes
         string[] clips = { "pun", "blackHumor", "cringe", "doGooder", "basementDweller", "tiktoker", "genZ" };
         battle.AddComponent<JokeLines>().audioClips = clips.Select(clip => new AudioClip { name = clip }).ToArray();
         battle.AddComponent<GameManager>();
+        battle.AddComponent<AudioSource>();
 
         battleManager.DadsParty = BuildParty("DadsParty",
             BuildUnit("Gary", HumorType.cringe, true, "Dad dance", 5, "Facebook post", 11, 6),
@@ -74,6 +75,7 @@ public static class BattleScenes
         unit.Attacks = new[] { BuildMove(attack, ActionType.Attack, damage, 0) };
         unit.SpecialAttacks = new[] { BuildMove(special, ActionType.SpecialMove, specialDamage, mpCost) };
         unit.Defend = BuildMove("Cargo pants", ActionType.Defend, 0, 0);
+        unit.Item = isPlayer ? BuildMove("Cold one", ActionType.UseItem, 0, 0) : null;
         return unit;
     }
 

@@ -12,6 +12,7 @@ public class BattleUnit : ScriptableObject
     public Move[] Attacks;
     public Move[] SpecialAttacks;
     public Move Defend;
+    public Move Item;
     public bool IsPlayerUnit = false;
     public HumorType unitHumorType = HumorType.cringe;
     //Chance of using the special attack is given via percentage and a random generator and a simple if statement

@@ -18,8 +18,8 @@ public class ActionManager : MonoBehaviour
         unit.IsDefending = true;
     }
 
-    public void UseItem()
+    public void UseItem(Move move)
     {
-        Debug.Log("TODO");
+        move.targetUnit.CurrentHp = move.targetUnit.MaxHp;
     }
 }

@@ -32,6 +32,7 @@ public partial class MenuManager : MonoBehaviour
             {
                 BattleUnit dm = index <= 3 ? _battleManager.DadsParty.GetParty()[index] : _battleManager.EnemiesParty.GetParty()[index-4];
                 button.GetComponent<Button>().OnDeselect(null);
+                unit.Attacks[0].actingUnit = unit;
                 _battleManager.ActionSelected(unit.Attacks[0], dm);
                 button.GetComponent<Button>().onClick.RemoveAllListeners();
             });
@@ -41,6 +42,8 @@ public partial class MenuManager : MonoBehaviour
     public void ShowItemList(BattleUnit unit)
     {
         Debug.Log("Item used!");
+        unit.Item.actingUnit = unit;
+        _battleManager.ActionSelected(unit.Item, unit);
     }
     
     public void SelectSpecialAttackTarget(BattleUnit unit)
@@ -51,6 +54,7 @@ public partial class MenuManager : MonoBehaviour
             button.GetComponent<Button>().onClick.AddListener((() =>
             {
                 BattleUnit dm = index <= 3 ? _battleManager.DadsParty.GetParty()[index] : _battleManager.EnemiesParty.GetParty()[index-4];
+                unit.SpecialAttacks[0].actingUnit = unit;
                 _battleManager.ActionSelected(unit.SpecialAttacks[0], dm);
             }));
         }
@@ -58,6 +62,7 @@ public partial class MenuManager : MonoBehaviour
 
     public void SelectSelfAsDefendTarget(BattleUnit unit)
     {
+        unit.Defend.actingUnit = unit;
         _battleManager.ActionSelected(unit.Defend, unit);
     }
 }
