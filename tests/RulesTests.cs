@@ -60,4 +60,17 @@ public class RulesTests
         units[0].CurrentHp = -1;
         Assert.True(party.CheckBattleOver());
     }
+
+    [Fact]
+    public void EnemyTakesItsSpecialAttackOnlyWhenTheChanceHitsAndMpAllows()
+    {
+        BattleUnit enemy = LoadBattle().EnemiesParty.GetParty()[0];
+        BattleScenes.SetField(enemy, "chanceOfSpecialAttack", 101);
+        Assert.Same(enemy.SpecialAttacks[0], enemy.ChooseRandomMove());
+        enemy.CurrentMp = enemy.SpecialAttacks[0].MpCost;
+        Assert.Same(enemy.Attacks[0], enemy.ChooseRandomMove());
+        enemy.CurrentMp = enemy.MaxMp;
+        BattleScenes.SetField(enemy, "chanceOfSpecialAttack", 0);
+        Assert.Same(enemy.Attacks[0], enemy.ChooseRandomMove());
+    }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
@@ -64,9 +65,57 @@ public class TurnTests
     [Fact]
     public void ItemHealsTheDad()
     {
+        // The enemies' answers do no harm here
+        foreach (BattleUnit enemy in _battle.EnemiesParty.GetParty())
+        {
+            enemy.Attacks[0].Damage = 0;
+            enemy.SpecialAttacks[0].Damage = 0;
+        }
         Dad.CurrentHp = 4;
         Menu.ShowItemList(Dad);
         Assert.Equal(Dad.MaxHp, Dad.CurrentHp);
+    }
+
+    [Fact]
+    public void EnemiesAnswerADadsAction()
+    {
+        Menu.SelectAttackTarget(Dad);
+        string log = Capture(() => ClickTarget(Menu, 4));
+        Assert.All(_battle.EnemiesParty.GetParty(), enemy => Assert.Contains(enemy.Name + ": ", log));
+        Assert.True(_battle.DadsParty.GetParty().Sum(dad => dad.CurrentHp) < _battle.DadsParty.GetParty().Sum(dad => dad.MaxHp));
+    }
+
+    [Fact]
+    public void BattleIsWonOnceWhenTheLastEnemyDies()
+    {
+        BattleUnit[] enemies = _battle.EnemiesParty.GetParty();
+        foreach (BattleUnit enemy in enemies.Skip(1))
+        {
+            enemy.CurrentHp = 0;
+        }
+        enemies[0].CurrentHp = 1;
+        string log = Capture(() =>
+        {
+            Menu.SelectAttackTarget(Dad);
+            ClickTarget(Menu, 4);
+            Menu.SelectAttackTarget(Dad);
+            ClickTarget(Menu, 4);
+        });
+        Assert.Single(log.Split('\n'), line => line == "Battle won!");
+        Assert.DoesNotContain(enemies[1].Name + ": ", log);
+    }
+
+    [Fact]
+    public void BattleIsLostOnceWhenTheLastDadDies()
+    {
+        foreach (BattleUnit dad in _battle.DadsParty.GetParty().Skip(1))
+        {
+            dad.CurrentHp = 0;
+        }
+        Dad.CurrentHp = 1;
+        string log = Capture(() => Menu.SelectSelfAsDefendTarget(Dad));
+        Assert.True(Dad.IsUnitDead);
+        Assert.Single(log.Split('\n'), line => line == "Game over!");
     }
 
     [Fact]

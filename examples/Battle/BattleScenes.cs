@@ -38,15 +38,15 @@ public static class BattleScenes
         battle.AddComponent<AudioSource>();
 
         battleManager.DadsParty = BuildParty("DadsParty",
-            BuildUnit("Gary", HumorType.cringe, true, "Dad dance", 5, "Facebook post", 11, 6),
-            BuildUnit("Doug", HumorType.blackHumor, true, "Grim one-liner", 6, "Funeral joke", 12, 7),
-            BuildUnit("Phil", HumorType.pun, true, "Pun", 4, "Pun-ishment", 10, 5),
-            BuildUnit("Ned", HumorType.doGooder, true, "Lecture", 3, "Duct tape fix", 9, 4));
+            BuildUnit("Gary", HumorType.cringe, true, "Dad dance", 8, "Facebook post", 14, 6),
+            BuildUnit("Doug", HumorType.blackHumor, true, "Grim one-liner", 9, "Funeral joke", 15, 7),
+            BuildUnit("Phil", HumorType.pun, true, "Pun", 7, "Pun-ishment", 13, 5),
+            BuildUnit("Ned", HumorType.doGooder, true, "Lecture", 6, "Duct tape fix", 12, 4));
         battleManager.EnemiesParty = BuildParty("EnemiesParty",
-            BuildUnit("TikToker", HumorType.cringe, false, "Dance challenge", 4, "Capcut montage", 8, 6),
-            BuildUnit("Basement Dweller", HumorType.blackHumor, false, "Ban hammer", 5, "Doxxing", 9, 6),
-            BuildUnit("iPad Kid", HumorType.pun, false, "Fortnite emote", 3, "Skibidi marathon", 7, 6),
-            BuildUnit("Zoomer", HumorType.doGooder, false, "OK Boomer", 4, "Cracked screen", 8, 6));
+            BuildUnit("TikToker", HumorType.cringe, false, "Dance challenge", 2, "Capcut montage", 4, 6),
+            BuildUnit("Basement Dweller", HumorType.blackHumor, false, "Ban hammer", 2, "Doxxing", 5, 6),
+            BuildUnit("iPad Kid", HumorType.pun, false, "Fortnite emote", 1, "Skibidi marathon", 3, 6),
+            BuildUnit("Zoomer", HumorType.doGooder, false, "OK Boomer", 2, "Cracked screen", 4, 6));
 
         menuManager.targetUIFriend = BuildTargetUI("TargetUIFriend", battleManager.DadsParty);
         menuManager.targetUIEnemy = BuildTargetUI("TargetUIEnemy", battleManager.EnemiesParty);
@@ -76,6 +76,7 @@ public static class BattleScenes
         unit.SpecialAttacks = new[] { BuildMove(special, ActionType.SpecialMove, specialDamage, mpCost) };
         unit.Defend = BuildMove("Cargo pants", ActionType.Defend, 0, 0);
         unit.Item = isPlayer ? BuildMove("Cold one", ActionType.UseItem, 0, 0) : null;
+        SetField(unit, "chanceOfSpecialAttack", isPlayer ? 0 : 30);
         return unit;
     }
 

@@ -16,7 +16,7 @@ public class BattleUnit : ScriptableObject
     public bool IsPlayerUnit = false;
     public HumorType unitHumorType = HumorType.cringe;
     //Chance of using the special attack is given via percentage and a random generator and a simple if statement
-    private int chanceOfSpecialAttack;
+    [SerializeField] private int chanceOfSpecialAttack;
     
     //Attributes below are hidden and are for calculation purposes
     private bool _isUnitDead;
