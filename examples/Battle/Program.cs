@@ -1,11 +1,11 @@
 // Plays the engine's part on the Unity stand-in in stubs/: loads the title scene, turns each typed line into
 // the player's click, and shows the battle after it.
 using System;
-using Object = UnityEngine.Object;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
+using Object = UnityEngine.Object;
 
 public static class Program
 {
