@@ -28,6 +28,10 @@ public class RulesTests
         Assert.Null(Object.FindObjectOfType<ToGameplay>());
         Assert.All(battle.DadsParty.GetParty().Concat(battle.EnemiesParty.GetParty()),
             unit => Assert.Equal((unit.MaxHp, unit.MaxMp, false), (unit.CurrentHp, unit.CurrentMp, unit.IsUnitDead)));
+
+        battle.GetComponent<MenuManager>().SelectTarget(battle.DadsParty.GetParty()[2]);
+        var targets = Utils.FindChildrenWithTag(battle.gameObject, "Player").Where(child => child.name == "Target" && child.activeSelf);
+        Assert.Equal("Phil", Assert.Single(targets).transform.parent.gameObject.name);
     }
 
     [Fact]

@@ -15,7 +15,7 @@ public partial class MenuManager : MonoBehaviour
 
         foreach (GameObject child in children)
         {
-            if (child.name == "Target") child.SetActive(true);
+            if (child.name == "Target" && child.transform.parent.gameObject.name == unit.Name) child.SetActive(true);
             else child.SetActive(false);
         }
     }
