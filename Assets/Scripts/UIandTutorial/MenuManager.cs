@@ -30,10 +30,10 @@ public partial class MenuManager : MonoBehaviour
             button.GetComponent<Button>().onClick.RemoveAllListeners();
             button.GetComponent<Button>().onClick.AddListener(() =>
             {
-                BattleUnit dm = index <= 3 ? _battleManager.DadsParty.GetParty()[index] : _battleManager.EnemiesParty.GetParty()[index-4];
+                BattleUnit target = index <= 3 ? _battleManager.DadsParty.GetParty()[index] : _battleManager.EnemiesParty.GetParty()[index-4];
                 button.GetComponent<Button>().OnDeselect(null);
                 unit.Attacks[0].actingUnit = unit;
-                _battleManager.ActionSelected(unit.Attacks[0], dm);
+                _battleManager.ActionSelected(unit.Attacks[0], target);
                 button.GetComponent<Button>().onClick.RemoveAllListeners();
             });
         }
@@ -51,12 +51,12 @@ public partial class MenuManager : MonoBehaviour
         foreach (var (button, index) in GetButtonsReference().Select((button, index) => (button, index)))
         {
             button.GetComponent<Button>().onClick.RemoveAllListeners();
-            button.GetComponent<Button>().onClick.AddListener((() =>
+            button.GetComponent<Button>().onClick.AddListener(() =>
             {
-                BattleUnit dm = index <= 3 ? _battleManager.DadsParty.GetParty()[index] : _battleManager.EnemiesParty.GetParty()[index-4];
+                BattleUnit target = index <= 3 ? _battleManager.DadsParty.GetParty()[index] : _battleManager.EnemiesParty.GetParty()[index-4];
                 unit.SpecialAttacks[0].actingUnit = unit;
-                _battleManager.ActionSelected(unit.SpecialAttacks[0], dm);
-            }));
+                _battleManager.ActionSelected(unit.SpecialAttacks[0], target);
+            });
         }
     }
 
