@@ -46,12 +46,12 @@ public class BattleManager : MonoBehaviour
         if (EnemiesParty.CheckBattleOver())
         {
             _isBattleOver = true;
-            GameManager.i.BattleWon();
+            GameManager.Instance.BattleWon();
         }
         else if (DadsParty.CheckBattleOver())
         {
             _isBattleOver = true;
-            GameManager.i.GameOver();
+            GameManager.Instance.GameOver();
         }
         else if (actingUnit.IsPlayerUnit)
         {

@@ -2,11 +2,11 @@ using UnityEngine;
 
 public class GameManager : MonoBehaviour
 {
-    public static GameManager i;
+    public static GameManager Instance;
 
     void Awake()
     {
-        i = this;
+        Instance = this;
     }
 
     public void GameOver()
