@@ -55,7 +55,7 @@ public class RulesTests
         units[0].CurrentHp = -3;
         units[0].CurrentMp = 0;
         party.SetParty();
-        Assert.Equal((30, 18, false), (units[0].CurrentHp, units[0].CurrentMp, units[0].IsUnitDead));
+        Assert.Equal((units[0].MaxHp, units[0].MaxMp, false), (units[0].CurrentHp, units[0].CurrentMp, units[0].IsUnitDead));
         foreach (BattleUnit unit in units.Skip(1))
         {
             unit.CurrentHp = 0;
